@@ -1,0 +1,41 @@
+[System.Serializable]
+public class MenuSequence : UnityEngine.MonoBehaviour {
+    public int camPos;
+    public float StartTime;
+    public bool gameStarted;
+    public MenuSequence() {
+    }
+    public virtual void Start() {
+        gameStarted = false;
+        StartTime = UnityEngine.Time.time;
+        camPos = 0;
+        StartCoroutine(camSwitch(camPos));
+    }
+    public virtual void Update() {
+        if (!gameStarted) {
+            if (!(UnityEngine.Time.time - StartTime < 5)) {
+                // Cycles the six shots 0 to 5; shot 6 is kept for the start of the game.
+                camPos = (camPos + 1) % 6;
+                StartCoroutine(camSwitch(camPos));
+                reset();
+            }
+        } else StartCoroutine(camSwitch(6));
+    }
+    public virtual void reset() => StartTime = UnityEngine.Time.time;
+    /// <summary>
+    /// Only pos 6 waits; the other shots play at once.
+    /// </summary>
+    public virtual System.Collections.IEnumerator camSwitch(int pos) {
+        if (pos == 0) ((UnityEngine.Component)this).animation.Play("MenuSide"); else if (pos == 1) ((UnityEngine.Component)this).animation.Play("MenuWindow"); else if (pos == 2) ((UnityEngine.Component)this).animation.Play("MenuLetter"); else if (pos == 3) ((UnityEngine.Component)this).animation.Play("MenuFace"); else if (pos == 4) ((UnityEngine.Component)this).animation.Play("MenuBooks"); else if (pos == 5) ((UnityEngine.Component)this).animation.Play("MenuBehind"); else if (pos == 6) {
+            ((UnityEngine.Component)this).animation.Play("MenuZoomOut");
+            yield return new UnityEngine.WaitForSeconds((float)1);
+            FadeMusic();
+        }
+    }
+    public virtual void FadeMusic() {
+        UnityEngine.AudioSource audioSource = (UnityEngine.AudioSource)(object)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource));
+        while (audioSource.volume > 0.1f) audioSource.volume = UnityEngine.Mathf.Lerp(audioSource.volume, (float)0, UnityEngine.Time.deltaTime);
+        // Forces silence once the volume drops below 0.1.
+        audioSource.volume = (float)0;
+    }
+}

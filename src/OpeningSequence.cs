@@ -1,0 +1,42 @@
+[System.Serializable]
+public class OpeningSequence : UnityEngine.MonoBehaviour {
+    private float StartTime;
+    public UnityEngine.Texture2D theTexture;
+    public bool blend;
+    public bool block;
+    public UnityEngine.GameObject bag;
+    public UnityEngine.GameObject girl;
+    public UnityEngine.Camera mainCam;
+    public UnityEngine.Camera cutsceneCam;
+    public OpeningSequence() {
+    }
+    public virtual void Start() => blend = false;
+    public virtual void blendIn() {
+        StartTime = UnityEngine.Time.time;
+        blend = true;
+    }
+    public virtual void obscure() {
+        StartTime = UnityEngine.Time.time;
+        block = true;
+    }
+    public virtual void Update() {
+        // After 3 seconds the blend stops, but alpha already reaches 0 at 2 seconds, so the last
+        // second draws a fully clear texture.
+        if (!(UnityEngine.Time.time - StartTime < 3)) blend = false;
+    }
+    public virtual void OnGUI() {
+        if (blend) {
+            UnityEngine.GUI.color = UnityEngine.Color.white;
+            // Lerp clamps its t, so alpha goes 1 at the start, 0.5 after 1 second, 0 from 2
+            // seconds on.
+            float alpha = UnityEngine.Mathf.Lerp((float)1, (float)0, (UnityEngine.Time.time - StartTime) / 2);
+            UnityEngine.Color guiColor = UnityEngine.GUI.color;
+            guiColor.a = alpha;
+            UnityEngine.GUI.color = guiColor;
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), (UnityEngine.Texture)theTexture);
+        }
+        // Block is never cleared in the shown code, so once obscure runs the texture covers the
+        // screen every frame.
+        if (block) UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), (UnityEngine.Texture)theTexture);
+    }
+}
