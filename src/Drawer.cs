@@ -42,9 +42,6 @@ public class Drawer : MonoBehaviour
         drawerName = transform.name;
         startTime = Time.time;
         startPoint = transform.position;
-        // Start already calls setEndPoint, which flips the flag to open. From then on, endPoint
-        // and the flag are set up for the first opening.
-        setEndPoint();
     }
     
     virtual public void Update()

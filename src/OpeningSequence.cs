@@ -19,6 +19,26 @@ public class OpeningSequence : UnityEngine.MonoBehaviour {
         StartTime = UnityEngine.Time.time;
         block = true;
     }
+    /// <summary>
+    /// The bedroom's opening at stage 1: the cutscene camera shows the girl and her bag behind the
+    /// cover, the cover blends away, then mainCam comes back and the room is the player's.
+    /// </summary>
+    public virtual System.Collections.IEnumerator launch() {
+        obscure();
+        ((UnityEngine.Behaviour)cutsceneCam).enabled = true;
+        ((UnityEngine.Behaviour)mainCam).enabled = false;
+        girl.animation.Play("openingGirl");
+        bag.animation.Play("openingBag");
+        yield return new UnityEngine.WaitForSeconds((float)1);
+        block = false;
+        blendIn();
+        yield return new UnityEngine.WaitForSeconds((float)2);
+        ((UnityEngine.Behaviour)mainCam).enabled = true;
+        ((UnityEngine.Behaviour)cutsceneCam).enabled = false;
+        PlayerCollisions player = (PlayerCollisions)(object)UnityEngine.GameObject.Find("First Person Controller").GetComponent(typeof(PlayerCollisions));
+        player.gameMode = "Main";
+        player.mouseActive = true;
+    }
     public virtual void Update() {
         // After 3 seconds the blend stops, but alpha already reaches 0 at 2 seconds, so the last
         // second draws a fully clear texture.
@@ -35,7 +55,7 @@ public class OpeningSequence : UnityEngine.MonoBehaviour {
             UnityEngine.GUI.color = guiColor;
             UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), (UnityEngine.Texture)theTexture);
         }
-        // Block is never cleared in the shown code, so once obscure runs the texture covers the
+        // Block is set by obscure and cleared by launch, so until then the texture covers the
         // screen every frame.
         if (block) UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), (UnityEngine.Texture)theTexture);
     }

@@ -43,6 +43,98 @@ public class PlayerCollisions : UnityEngine.MonoBehaviour {
         showHelp = false;
     }
     /// <summary>
+    /// While a document is shown the room's items answer no clicks; closing it gives them back.
+    /// </summary>
+    public virtual void mouseDisable() => mouseActive = false;
+    /// <summary>
+    /// In "Main" mode the ray from mainCam at the mouse picks the item: Fire1 examines it, Fire2
+    /// takes a Collectible, reads an Action item or slides a Drawer. In "Document" mode the next
+    /// click closes the document; Fire3 opens and closes the inventory view.
+    /// </summary>
+    public virtual void Update() {
+        UnityEngine.GameObject caption = UnityEngine.GameObject.Find("Caption");
+        Captions captions = (Captions)(object)caption.GetComponent(typeof(Captions));
+        FadeTexture fader = (FadeTexture)(object)UnityEngine.GameObject.Find("Fader").GetComponent(typeof(FadeTexture));
+        UnityEngine.RaycastHit hit;
+        if (gameMode == "Main" && mouseActive && UnityEngine.Physics.Raycast(mainCam.ScreenPointToRay(UnityEngine.Input.mousePosition), out hit, rayLenght)) {
+            UnityEngine.GameObject item = hit.collider.gameObject;
+            mouseMode = item.tag == "Collectible" || item.tag == "Action" || item.tag == "Drawer" ? "pick-up" : "standard";
+            if (UnityEngine.Input.GetButtonUp("Fire1")) {
+                captions.setMessage(item.name);
+                ((UnityEngine.Behaviour)caption.GetComponent(typeof(UnityEngine.GUIText))).enabled = true;
+                captions.startTimer();
+            }
+            if (UnityEngine.Input.GetButtonUp("Fire2") && item.tag == "Collectible") {
+                Inventory inventory = (Inventory)(object)UnityEngine.GameObject.Find("Inventory").GetComponent(typeof(Inventory));
+                int slot = inventory.getSlot();
+                // A full inventory (slot 0) takes nothing.
+                if (slot > 0) {
+                    ((UnityEngine.Component)this).audio.PlayOneShot(collect);
+                    Slot free = (Slot)(object)inventory.slots[slot - 1].GetComponent(typeof(Slot));
+                    free.content = item.name;
+                    free.available = false;
+                    Destroy(item);
+                }
+            }
+            if (UnityEngine.Input.GetButtonUp("Fire2") && item.tag == "Action") {
+                ((UnityEngine.Component)this).audio.PlayOneShot(docOpen);
+                fader.setPicture(item.name);
+                fader.fadeIn();
+                captions.StartCoroutine(captions.setDocument(item.name));
+                gameMode = "Document";
+                mouseDisable();
+            }
+            if (UnityEngine.Input.GetButtonUp("Fire2") && item.tag == "Drawer") {
+                // The part clicked is a child of the drawer that slides.
+                ((UnityEngine.Component)this).audio.PlayOneShot(drawMove);
+                Drawer drawer = (Drawer)(object)item.transform.parent.GetComponent(typeof(Drawer));
+                drawer.resetTime();
+                drawer.move = true;
+            }
+        } else if (gameMode == "Main") mouseMode = "standard";
+        else if (gameMode == "Document" && (UnityEngine.Input.GetButtonUp("Fire1") || UnityEngine.Input.GetButtonUp("Fire2"))) {
+            fader.reset();
+            ((UnityEngine.Behaviour)UnityEngine.GameObject.Find("docText").GetComponent(typeof(UnityEngine.GUIText))).enabled = false;
+            gameMode = "Main";
+            mouseActive = true;
+            // Robbie's photo, once read, starts the first flashback.
+            Puzzles puzzles = (Puzzles)(object)caption.GetComponent(typeof(Puzzles));
+            if (puzzles.flashOneActivate && !puzzles.flashOneComplete) {
+                Levels levels = (Levels)(object)UnityEngine.GameObject.Find("Transitioner").GetComponent(typeof(Levels));
+                levels.StartCoroutine(levels.NextLevel());
+            }
+        }
+        if (UnityEngine.Input.GetButtonUp("Fire3") && gameMode == "Main") {
+            gameMode = "Inventory";
+            invOpen = true;
+            StartCoroutine(InvAnimIn());
+        } else if (UnityEngine.Input.GetButtonUp("Fire3") && invOpen) {
+            ((UnityEngine.Behaviour)mainCam).enabled = true;
+            ((UnityEngine.Behaviour)cutsceneCam).enabled = false;
+            gameMode = "Main";
+            invOpen = false;
+        }
+        if (UnityEngine.Input.GetButtonDown("Horizontal") || UnityEngine.Input.GetButtonDown("Vertical") && !GetComponent<UnityEngine.AudioSource>().isPlaying) GetComponent<UnityEngine.AudioSource>().Play();
+        if (UnityEngine.Input.GetButtonUp("Horizontal") || UnityEngine.Input.GetButtonUp("Vertical")) GetComponent<UnityEngine.AudioSource>().Stop();
+        if (UnityEngine.Input.GetButtonUp("Esc")) showHelp = true;
+    }
+    /// <summary>
+    /// The texture cursor at the mouse, and while showHelp the panel with Done and Quit.
+    /// </summary>
+    public virtual void OnGUI() {
+        cursorImage = mouseMode == "pick-up" ? cursorPickup : cursorStandard;
+        UnityEngine.Vector3 mousePos = UnityEngine.Input.mousePosition;
+        if (showHelp) {
+            UnityEngine.Rect hintButton = new UnityEngine.Rect(UnityEngine.Screen.width * 0.125f, UnityEngine.Screen.height * 0.2f, UnityEngine.Screen.width * 0.65f, UnityEngine.Screen.height * 0.65f);
+            UnityEngine.GUILayout.BeginArea(hintButton);
+            UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)0, hintButton.width, hintButton.height), string.Empty, hintStyle);
+            if (UnityEngine.GUI.Button(new UnityEngine.Rect(hintButton.width * 0.2f, hintButton.height * 0.8f, hintButton.width * 0.125f, hintButton.height * 0.08f), "Done")) showHelp = false;
+            if (UnityEngine.GUI.Button(new UnityEngine.Rect(hintButton.width * 0.6f, hintButton.height * 0.8f, hintButton.width * 0.125f, hintButton.height * 0.08f), "Quit")) StartCoroutine(quit());
+            UnityEngine.GUILayout.EndArea();
+        }
+        UnityEngine.GUI.Label(new UnityEngine.Rect(mousePos.x, UnityEngine.Screen.height - mousePos.y, (float)cursorImage.width, (float)cursorImage.height), cursorImage);
+    }
+    /// <summary>
     /// Switches to cutsceneCam at once, then waits half a second before the bag and girl animations
     /// so they follow the camera move; needs objects named InventoryCamera, bag and girl.
     /// </summary>
