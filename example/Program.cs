@@ -30,7 +30,13 @@ public static class Host
     {
         string[] words = line.Trim().Split(' ', 2);
         string name = words.Length > 1 ? words[1] : null;
-        switch (words[0])
+        try { Do(words[0], name); }
+        catch (ArgumentException e) { Console.WriteLine(e.Message); }
+    }
+
+    static void Do(string command, string name)
+    {
+        switch (command)
         {
             case "wait":
                 for (int i = (int)Math.Round(float.Parse(name) / Engine.frameTime); i > 0 && !Application.quitting; i--) Engine.Frame();
