@@ -110,7 +110,7 @@ public class HousePuzzles : MonoBehaviour
     {
         bool boy = GameObject.Find("Caption").GetComponent<HouseCaptions>().gameMode == "boy";
         if (GameObject.Find("InUseIcon").GetComponent<HouseInUseIcon>().itemInUse != "null")
-            return boy ? "That key should fit one of the doors Robbie went past." : "That key should fit one of the locked doors.";
+            return boy ? "That key should fit one of the locked doors in here." : "That key should fit one of the locked doors.";
         if (this.doorsOpened > 0)
             return boy ? "Keep following Robbie, he can't be far now." : "Keep going, there is more to find beyond that door.";
         return boy ? "Robbie must be in here somewhere. Look for a way further into the house." : "Look around the house for a way in, and for something to open the doors.";
