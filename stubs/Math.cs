@@ -42,10 +42,6 @@ namespace UnityEngine
             return new Quaternion(a.x, a.y, a.z, (float)Math.Cos(half));
         }
 
-        // Turns about z, then x, then y, in degrees.
-        public static Quaternion Euler(float x, float y, float z) =>
-            AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
-
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
@@ -82,7 +78,7 @@ namespace UnityEngine
 
     public class RectOffset
     {
-        public int left, right, top, bottom;
+        public int left;
     }
 
     public static class Mathf

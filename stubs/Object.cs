@@ -62,8 +62,6 @@ namespace UnityEngine
             return part;
         }
 
-        public T AddComponent<T>() where T : Component, new() => AddComponent(new T());
-
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
@@ -84,7 +82,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
