@@ -92,7 +92,7 @@ public static class Host
 
     static void ShowObject(GameObject o)
     {
-        Console.WriteLine($"{o.name}: active {o.activeInHierarchy}, tag {o.tag}, position {o.transform.position}, parent {o.transform.parent?.name ?? "none"}");
+        Console.WriteLine($"{o.name}: active {o.activeInHierarchy}, tag {o.tag}, position {o.transform.position}, rotation {o.transform.rotation}, parent {o.transform.parent?.name ?? "none"}");
         foreach (Component c in o.GetComponents().Where(c => !(c is Transform)))
             Console.WriteLine($"  {c.GetType().Name}: " + string.Join(", ", c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
                 .Select(f => f.Name + "=" + Text(f.GetValue(c)))));

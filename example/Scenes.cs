@@ -50,6 +50,7 @@ public static class Scenes
         Obj("Menu", 0, 0, 0, new Menu { menuSkin = new GUISkin(), col = new Color(0.6f, 0.1f, 0.1f), cursorStandard = cursor, cursorPickup = Tex("cursorPickup"), cursorImage = cursor });
         Common(Tex("fade"), new HouseFade(), new OpeningSequence());
         Obj("Spinner", 0, 0, 5, new rotater { xSpeed = 30, ySpeed = 20, zSpeed = 10 });
+        Obj("ManualSpinner", 2, 0, 5, new rotater { xSpeed = 90, ySpeed = 90, manual = true });
         GameObject spark = Obj("Spark", 0, 0, 5);
         var emitter = new ParticleEmitter();
         foreach (float energy in new[] { 5f, 12f, 8f, 15f }) emitter.live.Add(new Particle { energy = energy, position = new Vector3(energy, 0, 5) });

@@ -56,7 +56,7 @@ namespace UnityEngine
             return new Vector3(r.x, r.y, r.z);
         }
 
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00}, {w:0.00})";
+        public override string ToString() => $"({x:0.0000}, {y:0.0000}, {z:0.0000}, {w:0.0000})";
     }
 
     public struct Color

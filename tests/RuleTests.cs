@@ -12,7 +12,7 @@ public class RuleTests
         Quaternion start = spinner.transform.rotation;
         play.Run("wait 0.5");
         Assert.NotEqual(start, spinner.transform.rotation);
-        spinner.manual = true;
+        spinner = Play.Get<rotater>("ManualSpinner");
         start = spinner.transform.rotation;
         play.Run("wait 0.5");
         Assert.Equal(start, spinner.transform.rotation);
