@@ -114,7 +114,7 @@ public class PlayerCollisions : UnityEngine.MonoBehaviour {
             gameMode = "Main";
             invOpen = false;
         }
-        if (UnityEngine.Input.GetButtonDown("Horizontal") || UnityEngine.Input.GetButtonDown("Vertical") && !GetComponent<UnityEngine.AudioSource>().isPlaying) GetComponent<UnityEngine.AudioSource>().Play();
+        if ((UnityEngine.Input.GetButtonDown("Horizontal") || UnityEngine.Input.GetButtonDown("Vertical")) && !GetComponent<UnityEngine.AudioSource>().isPlaying) GetComponent<UnityEngine.AudioSource>().Play();
         if (UnityEngine.Input.GetButtonUp("Horizontal") || UnityEngine.Input.GetButtonUp("Vertical")) GetComponent<UnityEngine.AudioSource>().Stop();
         if (UnityEngine.Input.GetButtonUp("Esc")) showHelp = true;
     }
