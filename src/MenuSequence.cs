@@ -19,7 +19,11 @@ public class MenuSequence : UnityEngine.MonoBehaviour {
                 StartCoroutine(camSwitch(camPos));
                 reset();
             }
-        } else StartCoroutine(camSwitch(6));
+        } else if (camPos != 6) {
+            // The zoom-out starts once; camPos 6 marks it as started.
+            camPos = 6;
+            StartCoroutine(camSwitch(camPos));
+        }
     }
     public virtual void reset() => StartTime = UnityEngine.Time.time;
     /// <summary>
@@ -29,12 +33,15 @@ public class MenuSequence : UnityEngine.MonoBehaviour {
         if (pos == 0) ((UnityEngine.Component)this).animation.Play("MenuSide"); else if (pos == 1) ((UnityEngine.Component)this).animation.Play("MenuWindow"); else if (pos == 2) ((UnityEngine.Component)this).animation.Play("MenuLetter"); else if (pos == 3) ((UnityEngine.Component)this).animation.Play("MenuFace"); else if (pos == 4) ((UnityEngine.Component)this).animation.Play("MenuBooks"); else if (pos == 5) ((UnityEngine.Component)this).animation.Play("MenuBehind"); else if (pos == 6) {
             ((UnityEngine.Component)this).animation.Play("MenuZoomOut");
             yield return new UnityEngine.WaitForSeconds((float)1);
-            FadeMusic();
+            StartCoroutine(FadeMusic());
         }
     }
-    public virtual void FadeMusic() {
+    public virtual System.Collections.IEnumerator FadeMusic() {
         UnityEngine.AudioSource audioSource = (UnityEngine.AudioSource)(object)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource));
-        while (audioSource.volume > 0.1f) audioSource.volume = UnityEngine.Mathf.Lerp(audioSource.volume, (float)0, UnityEngine.Time.deltaTime);
+        while (audioSource.volume > 0.1f) {
+            audioSource.volume = UnityEngine.Mathf.Lerp(audioSource.volume, (float)0, UnityEngine.Time.deltaTime);
+            yield return null;
+        }
         // Forces silence once the volume drops below 0.1.
         audioSource.volume = (float)0;
     }

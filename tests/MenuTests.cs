@@ -83,6 +83,9 @@ public class MenuTests
         Assert.Equal("MenuWindow", Play.Get<Animation>("MenuCamera").lastPlayed);
         play.Run("click Continue", "wait 1.5");
         Assert.Equal("MenuZoomOut", Play.Get<Animation>("MenuCamera").lastPlayed);
-        Assert.Equal(0, Play.Get<AudioSource>("MenuCamera").volume);
+        float fading = Play.Get<AudioSource>("MenuCamera").volume;
+        Assert.InRange(fading, 0.1f, 0.9f);
+        play.Run("wait 0.3");
+        Assert.True(Play.Get<AudioSource>("MenuCamera").volume < fading);
     }
 }
