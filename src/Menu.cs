@@ -63,8 +63,8 @@ public class Menu : UnityEngine.MonoBehaviour {
             areaX = UnityEngine.Screen.width * 0.55f - areaWidth * 0.5f;
             areaY = UnityEngine.Screen.height * 0.5f - areaHeight * 0.5f;
             UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(areaX, areaY, areaWidth, areaHeight));
-            // Each press starts a new coroutine, and the menu stays visible while it waits, so
-            // repeated presses can start more than one.
+            // The menu stays visible while the game starts; startGame ignores the presses after the
+            // first.
             if (UnityEngine.GUILayout.Button("New Game", new UnityEngine.GUILayoutOption[0])) StartCoroutine(startGame(0));
             if (UnityEngine.GUILayout.Button("Continue", new UnityEngine.GUILayoutOption[0])) StartCoroutine(startGame(1));
             if (UnityEngine.GUILayout.Button("Controls", new UnityEngine.GUILayoutOption[0])) {
@@ -119,6 +119,7 @@ public class Menu : UnityEngine.MonoBehaviour {
     /// mod 0 starts a new game, mod 1 continues; any other value does nothing.
     /// </summary>
     public virtual System.Collections.IEnumerator startGame(int mod) {
+        if (((MenuSequence)(object)UnityEngine.GameObject.Find("MenuCamera").GetComponent(typeof(MenuSequence))).gameStarted) yield break;
         if (mod == 0) {
             ((MenuSequence)(object)UnityEngine.GameObject.Find("MenuCamera").GetComponent(typeof(MenuSequence))).gameStarted = true;
             string level = null;
