@@ -208,7 +208,7 @@ public class ThirdPersonCollisions : MonoBehaviour
             mouseMode = "standard";
         }
 
-        if (Input.GetButtonDown("Horizontal") || Input.GetButtonDown("Vertical") && !GetComponent<AudioSource>().isPlaying) {
+        if ((Input.GetButtonDown("Horizontal") || Input.GetButtonDown("Vertical")) && !GetComponent<AudioSource>().isPlaying) {
             GetComponent<AudioSource>().Play();
         } 
         if (Input.GetButtonUp("Horizontal") || Input.GetButtonUp("Vertical"))
