@@ -443,7 +443,7 @@ public class Captions : MonoBehaviour
         // The int overload of Random.Range excludes the upper bound, so the index is 0, 1 or 2.
         // Example: Range(0, 3) returning 2 gives the third line. If the array is changed, the
         // bound must change with it.
-        message = responses[UnityScript.Lang.UnityBuiltins.parseInt(UnityEngine.Random.Range(0, 3))];
+        message = responses[UnityEngine.Random.Range(0, 3)];
     }
     
     /// <summary>
@@ -453,7 +453,7 @@ public class Captions : MonoBehaviour
     virtual public void setGameOverText()
     {
         String[] responses = new String[]{"There\'s nothing left to check \n in here for now...", "I think I should leave now...", "What was that noise coming from \n the entrance?"};
-        message = responses[UnityScript.Lang.UnityBuiltins.parseInt(UnityEngine.Random.Range(0, 3))];
+        message = responses[UnityEngine.Random.Range(0, 3)];
     }
     
     virtual public void Main()

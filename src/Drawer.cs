@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -78,16 +77,16 @@ public class Drawer : MonoBehaviour
     {
         if (drawerName == "large-drawer 1")
         {
-            // The Hashtable holds boxed bools, so the comparison goes through the Boo runtime's
-            // equality operator instead of ==, which would compare object references.
-            if (RuntimeServices.EqualityOperator(drawerOpen["large-drawer 1"], false))
+            // The Hashtable holds boxed bools, so the comparison goes through Equals instead of ==,
+            // which would compare object references.
+            if (Equals(drawerOpen["large-drawer 1"], false))
             {
                 endPoint = transform.position + (new Vector3(0, 0, -0.8f));
                 drawerOpen["large-drawer 1"] = true;
             }
             else
             {
-                if (RuntimeServices.EqualityOperator(drawerOpen["large-drawer 1"], true))
+                if (Equals(drawerOpen["large-drawer 1"], true))
                 {
                     endPoint = transform.position + (new Vector3(0, 0, 0.8f));
                     drawerOpen["large-drawer 1"] = false;
@@ -98,14 +97,14 @@ public class Drawer : MonoBehaviour
         {
             if (drawerName == "large-drawer 4")
             {
-                if (RuntimeServices.EqualityOperator(drawerOpen["large-drawer 4"], false))
+                if (Equals(drawerOpen["large-drawer 4"], false))
                 {
                     endPoint = transform.position + (new Vector3(0, 0, -0.8f));
                     drawerOpen["large-drawer 4"] = true;
                 }
                 else
                 {
-                    if (RuntimeServices.EqualityOperator(drawerOpen["large-drawer 4"], true))
+                    if (Equals(drawerOpen["large-drawer 4"], true))
                     {
                         endPoint = transform.position + (new Vector3(0, 0, 0.8f));
                         drawerOpen["large-drawer 4"] = false;
@@ -116,7 +115,7 @@ public class Drawer : MonoBehaviour
             {
                 if (drawerName == "small-drawer 1")
                 {
-                    if (RuntimeServices.EqualityOperator(drawerOpen["small-drawer 1"], false))
+                    if (Equals(drawerOpen["small-drawer 1"], false))
                     {
                         // The two small drawers slide along x, by 0.5 and 0.8. The large drawers
                         // move along -z when opening, and the bedside drawer along +z.
@@ -125,7 +124,7 @@ public class Drawer : MonoBehaviour
                     }
                     else
                     {
-                        if (RuntimeServices.EqualityOperator(drawerOpen["small-drawer 1"], true))
+                        if (Equals(drawerOpen["small-drawer 1"], true))
                         {
                             endPoint = transform.position + (new Vector3(-0.5f, 0, 0));
                             drawerOpen["small-drawer 1"] = false;
@@ -136,14 +135,14 @@ public class Drawer : MonoBehaviour
                 {
                     if (drawerName == "small-drawer 2")
                     {
-                        if (RuntimeServices.EqualityOperator(drawerOpen["small-drawer 2"], false))
+                        if (Equals(drawerOpen["small-drawer 2"], false))
                         {
                             endPoint = transform.position + (new Vector3(0.8f, 0, 0));
                             drawerOpen["small-drawer 2"] = true;
                         }
                         else
                         {
-                            if (RuntimeServices.EqualityOperator(drawerOpen["small-drawer 2"], true))
+                            if (Equals(drawerOpen["small-drawer 2"], true))
                             {
                                 endPoint = transform.position + (new Vector3(-0.8f, 0, 0));
                                 drawerOpen["small-drawer 2"] = false;
@@ -154,14 +153,14 @@ public class Drawer : MonoBehaviour
                     {
                         if (drawerName == "bedside-drawer")
                         {
-                            if (RuntimeServices.EqualityOperator(drawerOpen["bedside-drawer"], false))
+                            if (Equals(drawerOpen["bedside-drawer"], false))
                             {
                                 endPoint = transform.position + (new Vector3(0, 0, 0.5f));
                                 drawerOpen["bedside-drawer"] = true;
                             }
                             else
                             {
-                                if (RuntimeServices.EqualityOperator(drawerOpen["bedside-drawer"], true))
+                                if (Equals(drawerOpen["bedside-drawer"], true))
                                 {
                                     endPoint = transform.position + (new Vector3(0, 0, -0.5f));
                                     drawerOpen["bedside-drawer"] = false;

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Shows inspection captions for 4 seconds and diary text, choosing the text by item name and level
@@ -170,7 +168,7 @@ public class HouseCaptions : MonoBehaviour
                     "This doesn\'t work here.", "I don\'t think this is a good idea.",
                     "I can\'t use this like that."
                 }[
-                    UnityBuiltins.parseInt(UnityEngine.Random.Range(0, 3))]
+                    UnityEngine.Random.Range(0, 3)]
         );
     }
     /// <summary>
