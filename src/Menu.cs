@@ -30,9 +30,9 @@ public class Menu : UnityEngine.MonoBehaviour {
         // The system cursor is hidden because OnGUI draws cursorImage at the mouse position
         // instead.
         UnityEngine.Screen.showCursor = false;
-        ((UnityEngine.GUIText)(object)UnityEngine.GameObject.Find("Title").GetComponent(typeof(UnityEngine.GUIText))).material.color = col;
+        UnityEngine.GameObject.Find("Title").GetComponent<UnityEngine.GUIText>().material.color = col;
         mouseMode = "standard";
-        ((OpeningSequence)(object)UnityEngine.GameObject.Find("Fader").GetComponent(typeof(OpeningSequence))).blendIn();
+        UnityEngine.GameObject.Find("Fader").GetComponent<OpeningSequence>().blendIn();
         setMenuText();
         setCredits();
     }
@@ -86,7 +86,7 @@ public class Menu : UnityEngine.MonoBehaviour {
             UnityEngine.Rect helpArea = new UnityEngine.Rect(UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.35f, UnityEngine.Screen.width * 0.5f, UnityEngine.Screen.height * 0.5f);
             menuSkin.box.fontSize = 15;
             UnityEngine.GUILayout.BeginArea(helpArea);
-            UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)0, UnityEngine.Screen.width * 0.5f, UnityEngine.Screen.height * 0.5f), menuText);
+            UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width * 0.5f, UnityEngine.Screen.height * 0.5f), menuText);
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(helpArea.width * 0.4f, helpArea.height * 0.85f, helpArea.width * 0.125f, helpArea.height * 0.1f), "Done")) {
                 showingMenu = true;
                 showHelp = false;
@@ -100,7 +100,7 @@ public class Menu : UnityEngine.MonoBehaviour {
             // the lower part of the box is clipped by the area.
             UnityEngine.Rect creditsArea = new UnityEngine.Rect(UnityEngine.Screen.width * 0.25f, UnityEngine.Screen.height * 0.35f, UnityEngine.Screen.width * 0.5f, UnityEngine.Screen.height * 0.35f);
             UnityEngine.GUILayout.BeginArea(creditsArea);
-            UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)0, UnityEngine.Screen.width * 0.5f, UnityEngine.Screen.height * 0.5f), credits);
+            UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width * 0.5f, UnityEngine.Screen.height * 0.5f), credits);
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(creditsArea.width * 0.4f, creditsArea.height * 0.7f, creditsArea.width * 0.125f, creditsArea.height * 0.2f), "Done")) {
                 showingMenu = true;
                 showHelp = false;
@@ -110,7 +110,7 @@ public class Menu : UnityEngine.MonoBehaviour {
         }
         // GUI space has y growing downward and Input.mousePosition has y growing upward, hence the
         // flip; cursorImage must be assigned or this throws.
-        cursorRect = new UnityEngine.Rect(mousePos.x, UnityEngine.Screen.height - mousePos.y, (float)cursorImage.width, (float)cursorImage.height);
+        cursorRect = new UnityEngine.Rect(mousePos.x, UnityEngine.Screen.height - mousePos.y, cursorImage.width, cursorImage.height);
         UnityEngine.GUI.Label(cursorRect, cursorImage);
         // Depth is set after drawing, so it applies from the next GUI pass on.
         UnityEngine.GUI.depth = 2;
@@ -119,23 +119,23 @@ public class Menu : UnityEngine.MonoBehaviour {
     /// mod 0 starts a new game, mod 1 continues; any other value does nothing.
     /// </summary>
     public virtual System.Collections.IEnumerator startGame(int mod) {
-        if (((MenuSequence)(object)UnityEngine.GameObject.Find("MenuCamera").GetComponent(typeof(MenuSequence))).gameStarted) yield break;
+        if (UnityEngine.GameObject.Find("MenuCamera").GetComponent<MenuSequence>().gameStarted) yield break;
         if (mod == 0) {
-            ((MenuSequence)(object)UnityEngine.GameObject.Find("MenuCamera").GetComponent(typeof(MenuSequence))).gameStarted = true;
+            UnityEngine.GameObject.Find("MenuCamera").GetComponent<MenuSequence>().gameStarted = true;
             string level = null;
-            ((HouseFade)(object)UnityEngine.GameObject.Find("Fader").GetComponent(typeof(HouseFade))).fadeIn();
+            UnityEngine.GameObject.Find("Fader").GetComponent<HouseFade>().fadeIn();
             // Gives the fade one second before the scene load replaces everything.
-            yield return new UnityEngine.WaitForSeconds((float)1);
+            yield return new UnityEngine.WaitForSeconds(1);
             level = "scene 2";
             // The flag is written before the load so the new scene reads SaveGame as 1.
             UnityEngine.PlayerPrefs.SetInt("SaveGame", 1);
             UnityEngine.Application.LoadLevel(level);
         } else if (mod == 1) {
-            ((MenuSequence)(object)UnityEngine.GameObject.Find("MenuCamera").GetComponent(typeof(MenuSequence))).gameStarted = true;
+            UnityEngine.GameObject.Find("MenuCamera").GetComponent<MenuSequence>().gameStarted = true;
             // Here the wait comes before the fade, the reverse of the new-game path.
-            yield return new UnityEngine.WaitForSeconds((float)1);
-            ((HouseFade)(object)UnityEngine.GameObject.Find("Fader").GetComponent(typeof(HouseFade))).fadeIn();
-            ((Levels)(object)UnityEngine.GameObject.Find("Transitioner").GetComponent(typeof(Levels))).StartCoroutine(((Levels)(object)UnityEngine.GameObject.Find("Transitioner").GetComponent(typeof(Levels))).ContinueLevel());
+            yield return new UnityEngine.WaitForSeconds(1);
+            UnityEngine.GameObject.Find("Fader").GetComponent<HouseFade>().fadeIn();
+            UnityEngine.GameObject.Find("Transitioner").GetComponent<Levels>().StartCoroutine(UnityEngine.GameObject.Find("Transitioner").GetComponent<Levels>().ContinueLevel());
         }
     }
     public virtual void setMenuText() => menuText = "Controls: \n\n W/A/S/D:\n\t\t\t\t\t\t\t\t\t\t\t\t\t\tMovement \n Space Bar:\n\t\t\t\t\t\t\t\t\t\t\t\t\t\tCrouch \n Left Mouse Click:\n\t\t\t\t\t\t\t\t\t\t\t\t\t\tExamine \n Right Mouse Click/ E:\n\t\t\t\t\t\t\t\t\t\t\t\t\t\tPick-Up/ Use / Open \n Middle Mouse Click / Return:\n\t\t\t\t\t\t\t\t\t\t\t \t\t \tInventory \n Escape:\n\t\t\t\t\t\t\t\t\t\t\t\t\t \tControls/ Hints / Quit";

@@ -30,19 +30,19 @@ public class MenuSequence : UnityEngine.MonoBehaviour {
     /// Only pos 6 waits; the other shots play at once.
     /// </summary>
     public virtual System.Collections.IEnumerator camSwitch(int pos) {
-        if (pos == 0) ((UnityEngine.Component)this).animation.Play("MenuSide"); else if (pos == 1) ((UnityEngine.Component)this).animation.Play("MenuWindow"); else if (pos == 2) ((UnityEngine.Component)this).animation.Play("MenuLetter"); else if (pos == 3) ((UnityEngine.Component)this).animation.Play("MenuFace"); else if (pos == 4) ((UnityEngine.Component)this).animation.Play("MenuBooks"); else if (pos == 5) ((UnityEngine.Component)this).animation.Play("MenuBehind"); else if (pos == 6) {
-            ((UnityEngine.Component)this).animation.Play("MenuZoomOut");
-            yield return new UnityEngine.WaitForSeconds((float)1);
+        if (pos == 0) animation.Play("MenuSide"); else if (pos == 1) animation.Play("MenuWindow"); else if (pos == 2) animation.Play("MenuLetter"); else if (pos == 3) animation.Play("MenuFace"); else if (pos == 4) animation.Play("MenuBooks"); else if (pos == 5) animation.Play("MenuBehind"); else if (pos == 6) {
+            animation.Play("MenuZoomOut");
+            yield return new UnityEngine.WaitForSeconds(1);
             StartCoroutine(FadeMusic());
         }
     }
     public virtual System.Collections.IEnumerator FadeMusic() {
-        UnityEngine.AudioSource audioSource = (UnityEngine.AudioSource)(object)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource));
+        UnityEngine.AudioSource audioSource = GetComponent<UnityEngine.AudioSource>();
         while (audioSource.volume > 0.1f) {
-            audioSource.volume = UnityEngine.Mathf.Lerp(audioSource.volume, (float)0, UnityEngine.Time.deltaTime);
+            audioSource.volume = UnityEngine.Mathf.Lerp(audioSource.volume, 0, UnityEngine.Time.deltaTime);
             yield return null;
         }
         // Forces silence once the volume drops below 0.1.
-        audioSource.volume = (float)0;
+        audioSource.volume = 0;
     }
 }

@@ -25,17 +25,17 @@ public class OpeningSequence : UnityEngine.MonoBehaviour {
     /// </summary>
     public virtual System.Collections.IEnumerator launch() {
         obscure();
-        ((UnityEngine.Behaviour)cutsceneCam).enabled = true;
-        ((UnityEngine.Behaviour)mainCam).enabled = false;
+        cutsceneCam.enabled = true;
+        mainCam.enabled = false;
         girl.animation.Play("openingGirl");
         bag.animation.Play("openingBag");
-        yield return new UnityEngine.WaitForSeconds((float)1);
+        yield return new UnityEngine.WaitForSeconds(1);
         block = false;
         blendIn();
-        yield return new UnityEngine.WaitForSeconds((float)2);
-        ((UnityEngine.Behaviour)mainCam).enabled = true;
-        ((UnityEngine.Behaviour)cutsceneCam).enabled = false;
-        PlayerCollisions player = (PlayerCollisions)(object)UnityEngine.GameObject.Find("First Person Controller").GetComponent(typeof(PlayerCollisions));
+        yield return new UnityEngine.WaitForSeconds(2);
+        mainCam.enabled = true;
+        cutsceneCam.enabled = false;
+        PlayerCollisions player = UnityEngine.GameObject.Find("First Person Controller").GetComponent<PlayerCollisions>();
         player.gameMode = "Main";
         player.mouseActive = true;
     }
@@ -49,14 +49,14 @@ public class OpeningSequence : UnityEngine.MonoBehaviour {
             UnityEngine.GUI.color = UnityEngine.Color.white;
             // Lerp clamps its t, so alpha goes 1 at the start, 0.5 after 1 second, 0 from 2
             // seconds on.
-            float alpha = UnityEngine.Mathf.Lerp((float)1, (float)0, (UnityEngine.Time.time - StartTime) / 2);
+            float alpha = UnityEngine.Mathf.Lerp(1, 0, (UnityEngine.Time.time - StartTime) / 2);
             UnityEngine.Color guiColor = UnityEngine.GUI.color;
             guiColor.a = alpha;
             UnityEngine.GUI.color = guiColor;
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), (UnityEngine.Texture)theTexture);
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), theTexture);
         }
         // Block is set by obscure and cleared by launch, so until then the texture covers the
         // screen every frame.
-        if (block) UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), (UnityEngine.Texture)theTexture);
+        if (block) UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), theTexture);
     }
 }

@@ -24,8 +24,8 @@ public class PlayerCollisions : UnityEngine.MonoBehaviour {
     public PlayerCollisions() {
     }
     public virtual void Start() {
-        ((UnityEngine.Behaviour)(UnityEngine.GUIText)(object)UnityEngine.GameObject.Find("Caption").GetComponent(typeof(UnityEngine.GUIText))).enabled = false;
-        ((UnityEngine.Behaviour)(UnityEngine.GUIText)(object)UnityEngine.GameObject.Find("docText").GetComponent(typeof(UnityEngine.GUIText))).enabled = false;
+        UnityEngine.GameObject.Find("Caption").GetComponent<UnityEngine.GUIText>().enabled = false;
+        UnityEngine.GameObject.Find("docText").GetComponent<UnityEngine.GUIText>().enabled = false;
         // As in Menu, the system cursor is hidden and a texture cursor is used.
         mouseMode = "standard";
         UnityEngine.Screen.showCursor = false;
@@ -53,31 +53,31 @@ public class PlayerCollisions : UnityEngine.MonoBehaviour {
     /// </summary>
     public virtual void Update() {
         UnityEngine.GameObject caption = UnityEngine.GameObject.Find("Caption");
-        Captions captions = (Captions)(object)caption.GetComponent(typeof(Captions));
-        FadeTexture fader = (FadeTexture)(object)UnityEngine.GameObject.Find("Fader").GetComponent(typeof(FadeTexture));
+        Captions captions = caption.GetComponent<Captions>();
+        FadeTexture fader = UnityEngine.GameObject.Find("Fader").GetComponent<FadeTexture>();
         UnityEngine.RaycastHit hit;
         if (gameMode == "Main" && mouseActive && UnityEngine.Physics.Raycast(mainCam.ScreenPointToRay(UnityEngine.Input.mousePosition), out hit, rayLenght)) {
             UnityEngine.GameObject item = hit.collider.gameObject;
             mouseMode = item.tag == "Collectible" || item.tag == "Action" || item.tag == "Drawer" ? "pick-up" : "standard";
             if (UnityEngine.Input.GetButtonUp("Fire1")) {
                 captions.setMessage(item.name);
-                ((UnityEngine.Behaviour)caption.GetComponent(typeof(UnityEngine.GUIText))).enabled = true;
+                caption.GetComponent<UnityEngine.GUIText>().enabled = true;
                 captions.startTimer();
             }
             if (UnityEngine.Input.GetButtonUp("Fire2") && item.tag == "Collectible") {
-                Inventory inventory = (Inventory)(object)UnityEngine.GameObject.Find("Inventory").GetComponent(typeof(Inventory));
+                Inventory inventory = UnityEngine.GameObject.Find("Inventory").GetComponent<Inventory>();
                 int slot = inventory.getSlot();
                 // A full inventory (slot 0) takes nothing.
                 if (slot > 0) {
-                    ((UnityEngine.Component)this).audio.PlayOneShot(collect);
-                    Slot free = (Slot)(object)inventory.slots[slot - 1].GetComponent(typeof(Slot));
+                    audio.PlayOneShot(collect);
+                    Slot free = inventory.slots[slot - 1].GetComponent<Slot>();
                     free.content = item.name;
                     free.available = false;
                     Destroy(item);
                 }
             }
             if (UnityEngine.Input.GetButtonUp("Fire2") && item.tag == "Action") {
-                ((UnityEngine.Component)this).audio.PlayOneShot(docOpen);
+                audio.PlayOneShot(docOpen);
                 fader.setPicture(item.name);
                 fader.fadeIn();
                 captions.StartCoroutine(captions.setDocument(item.name));
@@ -86,21 +86,21 @@ public class PlayerCollisions : UnityEngine.MonoBehaviour {
             }
             if (UnityEngine.Input.GetButtonUp("Fire2") && item.tag == "Drawer") {
                 // The part clicked is a child of the drawer that slides.
-                ((UnityEngine.Component)this).audio.PlayOneShot(drawMove);
-                Drawer drawer = (Drawer)(object)item.transform.parent.GetComponent(typeof(Drawer));
+                audio.PlayOneShot(drawMove);
+                Drawer drawer = item.transform.parent.GetComponent<Drawer>();
                 drawer.resetTime();
                 drawer.move = true;
             }
         } else if (gameMode == "Main") mouseMode = "standard";
         else if (gameMode == "Document" && (UnityEngine.Input.GetButtonUp("Fire1") || UnityEngine.Input.GetButtonUp("Fire2"))) {
             fader.reset();
-            ((UnityEngine.Behaviour)UnityEngine.GameObject.Find("docText").GetComponent(typeof(UnityEngine.GUIText))).enabled = false;
+            UnityEngine.GameObject.Find("docText").GetComponent<UnityEngine.GUIText>().enabled = false;
             gameMode = "Main";
             mouseActive = true;
             // Robbie's photo, once read, starts the first flashback.
-            Puzzles puzzles = (Puzzles)(object)caption.GetComponent(typeof(Puzzles));
+            Puzzles puzzles = caption.GetComponent<Puzzles>();
             if (puzzles.flashOneActivate && !puzzles.flashOneComplete) {
-                Levels levels = (Levels)(object)UnityEngine.GameObject.Find("Transitioner").GetComponent(typeof(Levels));
+                Levels levels = UnityEngine.GameObject.Find("Transitioner").GetComponent<Levels>();
                 levels.StartCoroutine(levels.NextLevel());
             }
         }
@@ -109,8 +109,8 @@ public class PlayerCollisions : UnityEngine.MonoBehaviour {
             invOpen = true;
             StartCoroutine(InvAnimIn());
         } else if (UnityEngine.Input.GetButtonUp("Fire3") && invOpen) {
-            ((UnityEngine.Behaviour)mainCam).enabled = true;
-            ((UnityEngine.Behaviour)cutsceneCam).enabled = false;
+            mainCam.enabled = true;
+            cutsceneCam.enabled = false;
             gameMode = "Main";
             invOpen = false;
         }
@@ -127,12 +127,12 @@ public class PlayerCollisions : UnityEngine.MonoBehaviour {
         if (showHelp) {
             UnityEngine.Rect hintButton = new UnityEngine.Rect(UnityEngine.Screen.width * 0.125f, UnityEngine.Screen.height * 0.2f, UnityEngine.Screen.width * 0.65f, UnityEngine.Screen.height * 0.65f);
             UnityEngine.GUILayout.BeginArea(hintButton);
-            UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)0, hintButton.width, hintButton.height), string.Empty, hintStyle);
+            UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, hintButton.width, hintButton.height), string.Empty, hintStyle);
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(hintButton.width * 0.2f, hintButton.height * 0.8f, hintButton.width * 0.125f, hintButton.height * 0.08f), "Done")) showHelp = false;
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(hintButton.width * 0.6f, hintButton.height * 0.8f, hintButton.width * 0.125f, hintButton.height * 0.08f), "Quit")) StartCoroutine(quit());
             UnityEngine.GUILayout.EndArea();
         }
-        UnityEngine.GUI.Label(new UnityEngine.Rect(mousePos.x, UnityEngine.Screen.height - mousePos.y, (float)cursorImage.width, (float)cursorImage.height), cursorImage);
+        UnityEngine.GUI.Label(new UnityEngine.Rect(mousePos.x, UnityEngine.Screen.height - mousePos.y, cursorImage.width, cursorImage.height), cursorImage);
     }
     /// <summary>
     /// Switches to cutsceneCam at once, then waits half a second before the bag and girl animations
@@ -143,16 +143,16 @@ public class PlayerCollisions : UnityEngine.MonoBehaviour {
         UnityEngine.GameObject bag = UnityEngine.GameObject.Find("bag");
         UnityEngine.GameObject girl = UnityEngine.GameObject.Find("girl");
         cc.animation.Play("InventoryIn");
-        ((UnityEngine.Behaviour)mainCam).enabled = false;
-        ((UnityEngine.Behaviour)cutsceneCam).enabled = true;
-        ((UnityEngine.Component)this).audio.PlayOneShot(bagOpen);
+        mainCam.enabled = false;
+        cutsceneCam.enabled = true;
+        audio.PlayOneShot(bagOpen);
         yield return new UnityEngine.WaitForSeconds(0.5f);
         bag.animation.Play("OpenBag");
         girl.animation.Play("openBag");
     }
     public virtual System.Collections.IEnumerator quit() {
-        ((HouseFade)(object)UnityEngine.GameObject.Find("Fader").GetComponent(typeof(HouseFade))).fadeIn();
-        yield return new UnityEngine.WaitForSeconds((float)1);
+        UnityEngine.GameObject.Find("Fader").GetComponent<HouseFade>().fadeIn();
+        yield return new UnityEngine.WaitForSeconds(1);
         // Scene 0 is the first scene in the build order, reached after the one-second fade.
         UnityEngine.Application.LoadLevel(0);
     }

@@ -28,7 +28,7 @@ public class findcollideparticles : MonoBehaviour
             else
             {
                 particles[num].color = Color.yellow;
-                if ((UnityEngine.Object)this.explosionObject)
+                if (this.explosionObject)
                     UnityEngine.Object.Instantiate(this.explosionObject, particles[num].position, Quaternion.identity);
             }
         }
