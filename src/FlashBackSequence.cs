@@ -25,16 +25,12 @@ public class FlashBackSequence : MonoBehaviour
         ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).text = string.Empty;
         // Alpha is zeroed so the torch and flare materials stay invisible during the cutscene;
         // cleanUp sets it back to 1.
-        int torchAlpha = 0;
-        Color color = girlTorch.color;
-        color.a = torchAlpha;
-        Color color2 = color;
-        this.girlTorch.color = color2;
-        int flareAlpha = 0;
-        Color color3 = girlFlare.color;
-        color3.a = flareAlpha;
-        Color color4 = color3;
-        this.girlFlare.color = color4;
+        Color torchColor = girlTorch.color;
+        torchColor.a = 0;
+        this.girlTorch.color = torchColor;
+        Color flareColor = girlFlare.color;
+        flareColor.a = 0;
+        this.girlFlare.color = flareColor;
         // The main camera is turned off so only the cutscene camera renders while the sequence
         // runs.
         mainCam.enabled = false;
@@ -50,16 +46,12 @@ public class FlashBackSequence : MonoBehaviour
     /// </summary>
     public virtual void cleanUp()
     {
-        int torchAlpha = 1;
-        Color color = girlTorch.color;
-        color.a = torchAlpha;
-        Color color2 = color;
-        this.girlTorch.color = color2;
-        int flareAlpha = 1;
-        Color color3 = girlFlare.color;
-        color3.a = flareAlpha;
-        Color color4 = color3;
-        this.girlFlare.color = color4;
+        Color torchColor = girlTorch.color;
+        torchColor.a = 1;
+        this.girlTorch.color = torchColor;
+        Color flareColor = girlFlare.color;
+        flareColor.a = 1;
+        this.girlFlare.color = flareColor;
     }
     /// <summary>
     /// Total running time is 0.2 + 1 + 5 + 6*5 + 3 + 3 = 42.2 seconds before the fade starts.

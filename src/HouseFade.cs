@@ -108,22 +108,20 @@ public class HouseFade : MonoBehaviour
             GUI.color = Color.white;
             // Lerp clamps t, so the alpha reaches 1 after one second and then holds for the rest
             // of the 3 seconds.
-            var a = Mathf.Lerp(0, 1, Time.time - this.StartTime);
-            var color = GUI.color;
-            color.a = a;
-            var color2 = color;
-            GUI.color = color2;
+            var fadeAlpha = Mathf.Lerp(0, 1, Time.time - this.StartTime);
+            var fadeTint = GUI.color;
+            fadeTint.a = fadeAlpha;
+            GUI.color = fadeTint;
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.theTexture);
         }
 
         if (this.appear)
         {
             GUI.color = Color.white;
-            var a2 = Mathf.Lerp(1, 0, Time.time - this.StartTime);
-            var color3 = GUI.color;
-            color3.a = a2;
-            var color4 = color3;
-            GUI.color = color4;
+            var appearAlpha = Mathf.Lerp(1, 0, Time.time - this.StartTime);
+            var appearTint = GUI.color;
+            appearTint.a = appearAlpha;
+            GUI.color = appearTint;
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.theTexture);
         }
 
@@ -134,11 +132,10 @@ public class HouseFade : MonoBehaviour
         if (!this.begin)
             return;
         GUI.color = Color.white;
-        var a3 = Mathf.Lerp(1, 0, Time.time - this.StartTime);
-        var color5 = GUI.color;
-        color5.a = a3;
-        var color6 = color5;
-        GUI.color = color6;
+        var beginAlpha = Mathf.Lerp(1, 0, Time.time - this.StartTime);
+        var beginTint = GUI.color;
+        beginTint.a = beginAlpha;
+        GUI.color = beginTint;
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.theTexture);
     }
 

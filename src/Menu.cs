@@ -45,12 +45,9 @@ public class Menu : UnityEngine.MonoBehaviour {
     public virtual void OnGUI() {
         UnityEngine.GUI.skin = menuSkin;
         float areaX;
-        areaX = default(float);
         float areaY;
-        areaY = default(float);
         UnityEngine.Vector3 mousePos = UnityEngine.Input.mousePosition;
         UnityEngine.Rect cursorRect;
-        cursorRect = default(UnityEngine.Rect);
         if (showingMenu) {
             // The skin is shared with the help panel, which sets fontSize 15, so each panel sets
             // its own size before drawing.

@@ -139,10 +139,10 @@ public class PlayerCollisions : UnityEngine.MonoBehaviour {
     /// so they follow the camera move; needs objects named InventoryCamera, bag and girl.
     /// </summary>
     public virtual System.Collections.IEnumerator InvAnimIn() {
-        UnityEngine.GameObject cc = UnityEngine.GameObject.Find("InventoryCamera");
+        UnityEngine.GameObject inventoryCamera = UnityEngine.GameObject.Find("InventoryCamera");
         UnityEngine.GameObject bag = UnityEngine.GameObject.Find("bag");
         UnityEngine.GameObject girl = UnityEngine.GameObject.Find("girl");
-        cc.animation.Play("InventoryIn");
+        inventoryCamera.animation.Play("InventoryIn");
         mainCam.enabled = false;
         cutsceneCam.enabled = true;
         audio.PlayOneShot(bagOpen);

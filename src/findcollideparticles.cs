@@ -13,32 +13,30 @@ public class findcollideparticles : MonoBehaviour
     public virtual void LateUpdate()
     {
         var particles = this.particleEmitter.particles;
-        var numRunner = new int[particles.Length];
-        var i = 0;
-        int num;
-        for (num = 0; num < this.particleEmitter.particleCount; num++)
+        var keptIndices = new int[particles.Length];
+        var keptCount = 0;
+        for (var index = 0; index < this.particleEmitter.particleCount; index++)
         {
             // A particle above burstEnergy is removed this frame, so setting its colour has no
             // visible effect afterwards.
-            if (particles[num].energy <= this.burstEnergy)
+            if (particles[index].energy <= this.burstEnergy)
             {
-                var index = i++;
-                numRunner[index] = num;
+                keptIndices[keptCount++] = index;
             }
             else
             {
-                particles[num].color = Color.yellow;
+                particles[index].color = Color.yellow;
                 if (this.explosionObject)
-                    UnityEngine.Object.Instantiate(this.explosionObject, particles[num].position, Quaternion.identity);
+                    UnityEngine.Object.Instantiate(this.explosionObject, particles[index].position, Quaternion.identity);
             }
         }
 
         // Sized to the survivor count, so writing this array back shrinks the emitter to exactly
         // the kept particles.
-        var numArray = new Particle[i];
-        for (var c = 0; c < i; c++)
-            numArray[c] = particles[numRunner[c]];
-        this.particleEmitter.particles = numArray;
+        var keptParticles = new Particle[keptCount];
+        for (var kept = 0; kept < keptCount; kept++)
+            keptParticles[kept] = particles[keptIndices[kept]];
+        this.particleEmitter.particles = keptParticles;
     }
 
     public virtual void Main()
