@@ -62,19 +62,19 @@ public class Menu : UnityEngine.MonoBehaviour {
             UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(areaX, areaY, areaWidth, areaHeight));
             // The menu stays visible while the game starts; startGame ignores the presses after the
             // first.
-            if (UnityEngine.GUILayout.Button("New Game", new UnityEngine.GUILayoutOption[0])) StartCoroutine(startGame(0));
-            if (UnityEngine.GUILayout.Button("Continue", new UnityEngine.GUILayoutOption[0])) StartCoroutine(startGame(1));
-            if (UnityEngine.GUILayout.Button("Controls", new UnityEngine.GUILayoutOption[0])) {
+            if (UnityEngine.GUILayout.Button("New Game")) StartCoroutine(startGame(0));
+            if (UnityEngine.GUILayout.Button("Continue")) StartCoroutine(startGame(1));
+            if (UnityEngine.GUILayout.Button("Controls")) {
                 showingMenu = false;
                 showHelp = true;
                 showCredits = false;
             }
-            if (UnityEngine.GUILayout.Button("Credits", new UnityEngine.GUILayoutOption[0])) {
+            if (UnityEngine.GUILayout.Button("Credits")) {
                 showingMenu = false;
                 showHelp = false;
                 showCredits = true;
             }
-            if (UnityEngine.GUILayout.Button("Quit", new UnityEngine.GUILayoutOption[0])) UnityEngine.Application.Quit();
+            if (UnityEngine.GUILayout.Button("Quit")) UnityEngine.Application.Quit();
             UnityEngine.GUILayout.EndArea();
         }
         if (showHelp) {

@@ -16,8 +16,6 @@ namespace UnityEngine
         public GUIStyle box = new GUIStyle();
     }
 
-    public class GUILayoutOption { }
-
     public static class GUI
     {
         public static Color color = Color.white;
@@ -45,6 +43,6 @@ namespace UnityEngine
     {
         public static void BeginArea(Rect screenRect) { }
         public static void EndArea() { }
-        public static bool Button(string text, params GUILayoutOption[] options) => GUI.Button(new Rect(), text);
+        public static bool Button(string text) => GUI.Button(new Rect(), text);
     }
 }
