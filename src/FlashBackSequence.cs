@@ -35,7 +35,7 @@ public class FlashBackSequence : MonoBehaviour
         // runs.
         mainCam.enabled = false;
         cutsceneCam.enabled = true;
-        StartCoroutine_Auto(cameraSequence());
+        StartCoroutine(cameraSequence());
 	}
     public virtual void Update()
     {
@@ -89,7 +89,7 @@ public class FlashBackSequence : MonoBehaviour
         // Runs after fadeIn starts, so the materials are restored while the screen darkens and
         // before NextLevel is started.
         this.cleanUp();
-        ((Levels)GameObject.Find("Transitioner").GetComponent(typeof(Levels))).StartCoroutine_Auto(((Levels)GameObject.Find("Transitioner").GetComponent(typeof(Levels))).NextLevel());
+        ((Levels)GameObject.Find("Transitioner").GetComponent(typeof(Levels))).StartCoroutine(((Levels)GameObject.Find("Transitioner").GetComponent(typeof(Levels))).NextLevel());
     }
 
     public virtual void Main()

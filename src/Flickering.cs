@@ -30,7 +30,7 @@ public class Flickering : MonoBehaviour
         // each flipping to decrease after 0 to 4 whole seconds.
         if (!(this.intensityValue < 0.5f))
         {
-            this.StartCoroutine_Auto(this.lightPause());
+            this.StartCoroutine(this.lightPause());
         }
         else
         {

@@ -88,7 +88,7 @@ public class HouseFade : MonoBehaviour
                 // setAction.
                 if (Application.loadedLevelName == "house (child)" || Application.loadedLevelName == "house (girl)")
                     ((HousePuzzles)GameObject.Find("House").GetComponent(typeof(HousePuzzles)))
-                        .StartCoroutine_Auto(
+                        .StartCoroutine(
                             ((HousePuzzles)GameObject.Find("House").GetComponent(typeof(HousePuzzles)))
                                 .performAction(this.action));
             }

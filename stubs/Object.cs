@@ -110,8 +110,6 @@ namespace UnityEngine
             Engine.Step(coroutine);
             return coroutine;
         }
-
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
     }
 
     public class Transform : Component
