@@ -43,7 +43,7 @@ public class Captions : MonoBehaviour
     /// </summary>
     virtual public void Update()
     {
-        (gameObject.guiText as GUIText).text = message;
+        gameObject.guiText.text = message;
         // The countdown only runs while count is true. With count false, stopWatch keeps its
         // value.
         if (count) stopWatch -= Time.deltaTime;
@@ -53,7 +53,7 @@ public class Captions : MonoBehaviour
         if (!(stopWatch > 0))
         {
             count = false;
-            (gameObject.guiText as GUIText).enabled = false;
+            gameObject.guiText.enabled = false;
         }
     }
     

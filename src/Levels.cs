@@ -397,7 +397,7 @@ public IEnumerator loadRoomConditionsOne()
 {
 	// Shared rebuild for stages 9, 10 and 12: chest pulled and opened, key used, flash one
 	// complete, and the papers and ruler made collectible.
-	GameObject.Find("Caption").GetComponent<Puzzles>().chestPulled = true;;
+	GameObject.Find("Caption").GetComponent<Puzzles>().chestPulled = true;
 	GameObject chestLid = GameObject.Find("chest");
 	chestLid.animation.Play("chestPullOut");		
 	

@@ -53,7 +53,7 @@ public class Puzzles : MonoBehaviour
         (GameObject.Find("Main Camera").GetComponent(typeof(AudioSource)) as AudioSource).PlayOneShot(thumpSound);
         Captions captions = GetComponent(typeof(Captions)) as Captions;
         captions.setMessage("RoomDoor");
-        (gameObject.guiText as GUIText).enabled = true;
+        gameObject.guiText.enabled = true;
         captions.startTimer();
     }
 }
